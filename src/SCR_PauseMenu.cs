@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class SCR_PauseMenu : MonoBehaviour
+{
+    public GameObject pauseMenu;
+    public GameObject finishScreen;
+
+    private bool isPaused;
+
+    void Start()
+    {
+        pauseMenu.SetActive(false);
+    }
+
+    void Update()
+    {
+        // Escape does nothing while the finish screen is showing.
+        if (Input.GetKeyDown("escape") && finishScreen.activeSelf == false)
+		    {
+			    isPaused = !isPaused;
+		    }
+        
+
+		    // After the flip, true freezes time and shows the menu; otherwise time resumes at
+		    // normal speed.
+		    if (Input.GetKeyDown("escape") && isPaused == true && finishScreen.activeSelf == false)
+		    {
+			    pauseMenu.SetActive(true);
+			    Time.timeScale = 0;
+		    }
+		    else if (Input.GetKeyDown("escape") && finishScreen.activeSelf == false)
+		    {
+			    pauseMenu.SetActive(false);
+			    Time.timeScale = 1;
+			    isPaused = false;
+          }
+
+      }
+}

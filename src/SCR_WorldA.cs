@@ -1,0 +1,77 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// This platform is solid and glowing in world A (worldToggle false), and see-through and passable
+/// in world B.
+/// </summary>
+public class SCR_WorldA : MonoBehaviour
+{
+    GameObject player;
+    SCR_ChangeWorld scriptChangeWorld;
+
+    public bool active = true;
+    public Material worldA;
+    private Shader shader1;
+    private Shader shader2;
+
+    private Renderer goRenderer;
+    private Collider b_Collider;
+    private Vector3 originValues;
+
+    void Start()
+    {
+        player = GameObject.FindGameObjectWithTag("Player");
+        scriptChangeWorld = player.GetComponent<SCR_ChangeWorld>();
+
+        goRenderer = GetComponent<Renderer>();
+        b_Collider = GetComponent<Collider>();
+        originValues = gameObject.transform.localScale;
+
+        shader1 = Shader.Find("Standard");
+        shader2 = Shader.Find("Glow");
+    }
+
+
+    void Update()
+    {
+
+        // The shader swap changes the shared worldA material, so it affects every object using it.
+        // The colour goes through .material, which is this object's own copy.
+        if (scriptChangeWorld.worldToggle == false && active)
+        {
+            b_Collider.enabled = true;
+            goRenderer.material.color = (new Color(1, 1, 1, 1));
+            worldA.shader = shader2;
+        }
+
+        if (scriptChangeWorld.worldToggle == true && active)
+        {
+            b_Collider.enabled = false;
+            goRenderer.material.color = new Color(1, 1, 1, 0.39f);
+            worldA.shader = shader1;
+        }
+    }
+
+     /// <summary>
+     /// Entering the trigger makes the platform turn black and move to layer 9 two seconds later.
+     /// </summary>
+     void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            StartCoroutine(CountDown());
+        }
+    }
+
+    IEnumerator CountDown()
+    {
+        // Clearing active first means Update never touches the collider or colour again, so the
+        // platform keeps its current state.
+        active = false;
+        yield return new WaitForSeconds(2);
+        goRenderer.material.color = (new Color(0, 0, 0, 1));
+        gameObject.layer = 9;
+    }
+}
