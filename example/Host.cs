@@ -106,6 +106,7 @@ public class Host
                 if (member.DeclaringType != typeof(UnityEngine.Object) && member.DeclaringType != typeof(Component))
                 {
                     object value = member is FieldInfo field ? field.GetValue(component) : ((PropertyInfo)member).GetValue(component);
+                    value = value is UnityEngine.Object gone && !gone ? null : value;
                     values.Add(member.Name + "=" + (value is float f ? f.ToString("0.##", CultureInfo.InvariantCulture) : value ?? "null"));
                 }
             }

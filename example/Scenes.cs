@@ -202,8 +202,8 @@ public static class Scenes
 
         Make("Spinner", 3, 2, 0).AddComponent<Rotation>();
 
-        // Level with the ground's edge at x = 20, over the death floor.
-        SCR_Plateforme moving = Box("MovingPlatform", 22, -0.25f, 10, 4, 0.5f, 4, false).AddComponent<SCR_Plateforme>();
+        // At the ground's edge (x = 20), a hair above it so that it is the floor that the player meets.
+        SCR_Plateforme moving = Box("MovingPlatform", 20, -0.245f, 0, 4, 0.5f, 4, false).AddComponent<SCR_Plateforme>();
         moving.movementTimer = 2;
         moving.speed = 0.05f;
         moving.rightMovement = true;

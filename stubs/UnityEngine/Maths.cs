@@ -161,9 +161,8 @@ namespace UnityEngine
         // Radians to degrees in 0..360.
         internal static float Degrees(float radians)
         {
-            float degrees = radians * Rad2Deg % 360;
-            degrees = degrees < 0 ? degrees + 360 : degrees;
-            return Math.Round(degrees, 3) >= 360 ? 0 : degrees;
+            float degrees = (radians * Rad2Deg % 360 + 360) % 360;
+            return degrees > 359.999f ? 0 : degrees;
         }
 
         internal static string Format(params float[] values)

@@ -26,7 +26,7 @@ namespace UnityEngine
         public Shader shader;
         public Vector2 mainTextureOffset;
 
-        public override string ToString() => name + " " + (shader == null ? "no shader" : shader.name) + " " + color;
+        public override string ToString() => name + " " + (shader == null ? "no shader" : shader.name) + " " + color + " offset " + mainTextureOffset;
     }
 
     public class Renderer : Component
