@@ -127,8 +127,6 @@ namespace UnityEngine
             Numerics.Vector3 turned = Numerics.Vector3.Transform(v.ToNumerics(), q.ToNumerics());
             return new Vector3(turned.X, turned.Y, turned.Z);
         }
-
-        public override string ToString() => Mathf.Format(x, y, z, w);
     }
 
     public struct Color
