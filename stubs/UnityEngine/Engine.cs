@@ -34,7 +34,7 @@ namespace UnityEngine
 
         internal static IEnumerable<T> Live<T>(bool enabledOnly)
         {
-            foreach (GameObject o in objects.Where(o => o.activeInHierarchy && !o.destroyed).ToList())
+            foreach (GameObject o in objects.Where(o => o.activeInHierarchy).ToList())
             {
                 foreach (T c in o.components.OfType<T>().ToList())
                 {
@@ -58,10 +58,7 @@ namespace UnityEngine
         {
             if (target.activeInHierarchy && !target.destroyed)
             {
-                foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().ToList())
-                {
-                    script.Call(message, value);
-                }
+                target.SendMessage(message, value);
             }
         }
 
@@ -93,7 +90,7 @@ namespace UnityEngine
             {
                 foreach (MonoBehaviour script in o.components.OfType<MonoBehaviour>())
                 {
-                    if (!o.activeInHierarchy || o.destroyed)
+                    if (!o.activeInHierarchy)
                     {
                         script.coroutines.Clear();
                     }
