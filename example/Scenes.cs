@@ -100,7 +100,7 @@ public static class Scenes
         move.enabled = false;
         move.speed = 6;
         move.sprintSpeed = 10;
-        move.jumpMultiplier = 30;
+        move.jumpMultiplier = 18;
         move.jumpFallOff = new AnimationCurve(new Keyframe(0, 1), new Keyframe(1, 0));
         SCR_Battery battery = player.AddComponent<SCR_Battery>();
         Battery(battery);

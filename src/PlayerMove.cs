@@ -56,7 +56,6 @@ public class PlayerMove : MonoBehaviour
         }
         else
         {
-            cController.SimpleMove(forwardMove + rightMove);
             Physics.gravity = new Vector3(0, -9.81f, 0);
         }
     }
@@ -84,7 +83,7 @@ public class PlayerMove : MonoBehaviour
             timeInAir += Time.deltaTime;
             yield return null;
         }
-        while (!cController.isGrounded && cController.collisionFlags != CollisionFlags.Above);
+        while (!cController.isGrounded && (cController.collisionFlags & CollisionFlags.Above) == 0);
         isJumping = false;
         cController.slopeLimit = 45;
     }

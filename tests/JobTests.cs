@@ -44,9 +44,9 @@ public class JobTests : Play
     public void PlayerWalksJumpsAndSprintsAfterTheIntro()
     {
         Level(1);
-        Run("1601", "25 W");
+        Run("1601", "50 W");
         Transform player = Object("Player").transform;
-        Assert.True(player.position.z > 5);
+        Assert.Equal(6, player.position.z, 1);
         Run("1 Space", "10");
         Assert.True(player.position.y > 2);
         Run("60");
@@ -228,15 +228,15 @@ public class JobTests : Play
         Run("2");
         Assert.True(Get<PlayerMove>("Player").enabled);
         Assert.True(Get<SCR_Tuto_Intro>("TutoIntro").deplacement.isPlaying);
-        Run("25 W");
+        Run("50 W");
         Assert.True(Get<PlayerLook>("Main Camera").enabled);
-        Run("40 W");
+        Run("70 W");
         Assert.True(Get<SCR_Dash>("Player").enabled);
         Assert.True(Object("DashVisual").activeSelf);
         Assert.Equal(0, Get<SCR_Tuto_MursObstacle>("TutoMursObstacle").cameraAudio.volume);
         Assert.Equal(0, Get<SCR_Tuto_Dash>("TutoDash").WorldChange.volume);
         Assert.Equal(1, Get<SCR_Tuto_Dash>("TutoDash").Dash.volume);
-        Run("10 W");
+        Run("20 W");
         Assert.True(Get<SCR_Tuto_Gym>("TutoGym").gym.isPlaying);
         Assert.Equal(0, Get<SCR_Tuto_Dash>("TutoDash").Dash.volume);
     }
