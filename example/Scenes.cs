@@ -229,7 +229,6 @@ public static class Scenes
         player.AddComponent<Rigidbody>();
         player.AddComponent<BoxCollider>();
         PlayerController controller = player.AddComponent<PlayerController>();
-        controller.speed = 0.1f;
         controller.jumpBar = Ui<Image>("JumpBar");
         GameObject camera = Make("Main Camera", 0, 1.8f, 0, player.transform);
         camera.tag = "MainCamera";

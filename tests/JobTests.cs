@@ -264,5 +264,8 @@ public class JobTests : Play
         Place("Player", 13, 1, 0);
         Run("50");
         Assert.InRange(Battery.currentEnergy, 35.4f, 35.6f);
+        Vector3 start = Object("Player").transform.position;
+        Run("50 W");
+        Assert.Equal(3, (Object("Player").transform.position - start).magnitude, 1);
     }
 }
