@@ -112,7 +112,7 @@ public static class Scenes
         look.enabled = false;
         look.pauseMenu = pauseMenu;
         look.finishScreen = finishScreen;
-        look.mouseSensitivity = 100;
+        look.mouseSensitivity = 2;
         look.playerBody = player.transform;
         SCR_Dash dash = player.AddComponent<SCR_Dash>();
         dash.enabled = false;

@@ -37,9 +37,10 @@ public class PlayerLook : MonoBehaviour
 
     private void CameraRotation()
     {
-        // Scaled by deltaTime, so mouseSensitivity is in degrees per second per axis unit.
-        float mouseX = Input.GetAxisRaw("Mouse X") * mouseSensitivity * Time.deltaTime;
-        float mouseY = Input.GetAxisRaw("Mouse Y") * mouseSensitivity * Time.deltaTime;
+        // The mouse axes already give this frame's movement, so mouseSensitivity is in degrees per
+        // axis unit; timeScale keeps the view still while time is frozen.
+        float mouseX = Input.GetAxisRaw("Mouse X") * mouseSensitivity * Time.timeScale;
+        float mouseY = Input.GetAxisRaw("Mouse Y") * mouseSensitivity * Time.timeScale;
 
         // Accumulated pitch in degrees, kept within -55 (down) to 90 (up).
         xAxisClamp += mouseY;
