@@ -35,20 +35,19 @@ public class SCR_WorldB : MonoBehaviour
 
     void Update()
     {
-        // The shader swap changes the shared worldB material, so it affects every object using it.
-        // The colour goes through .material, which is this object's own copy.
+        // The colour and the shader go through .material, which is this object's own copy.
         if (scriptChangeWorld.worldToggle == true && active)
         {
             b_Collider.enabled = true;
             goRenderer.material.color = (new Color(1, 1, 1, 1));
-            worldB.shader = shader2;
+            goRenderer.material.shader = shader2;
         }
 
         if (scriptChangeWorld.worldToggle == false && active)
         {
             b_Collider.enabled = false;
             goRenderer.material.color = new Color(1, 1, 1, 0.39f);
-            worldB.shader = shader1;
+            goRenderer.material.shader = shader1;
         }
     }
 

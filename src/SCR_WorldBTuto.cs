@@ -33,20 +33,19 @@ public class SCR_WorldBTuto : MonoBehaviour
 
     void Update()
     {
-        // The shader is set each frame on the shared worldB material, and the colour on this
-        // object's own copy.
+        // The shader and the colour are set each frame on this object's own copy of the material.
         if (scriptChangeWorld.worldToggle == true && active)
         {
             b_Collider.enabled = true;
             goRenderer.material.color = (new Color(1, 1, 1, 1));
-            worldB.shader = shader2;
+            goRenderer.material.shader = shader2;
         }
 
         if (scriptChangeWorld.worldToggle == false && active)
         {
             b_Collider.enabled = false;
             goRenderer.material.color = new Color(1, 1, 1, 0.39f);
-            worldB.shader = shader1;
+            goRenderer.material.shader = shader1;
         }
     }
 }

@@ -95,8 +95,7 @@ public class JobTests : Play
         Assert.True(Get<SCR_ChangeWorld>("Player").worldToggle);
         Assert.False(Get<Collider>("PlatformATuto").enabled);
         Assert.True(Get<Collider>("PlatformBTuto").enabled);
-        Assert.Equal("Standard", Get<SCR_WorldATuto>("PlatformATuto").worldA.shader.name);
-        Assert.Equal("Glow", Get<SCR_WorldBTuto>("PlatformBTuto").worldB.shader.name);
+        Assert.Equal(new[] { "Standard", "Glow", "Standard", "Glow" }, new[] { "PlatformA", "PlatformB", "PlatformATuto", "PlatformBTuto" }.Select(p => Get<Renderer>(p).material.shader.name));
         Assert.False(Object("IndestructibleWall").activeSelf);
         Assert.True(Object("WeakPoint").activeSelf);
         Assert.Equal(new[] { 0f, 0.75f }, Object("Music").GetComponents<AudioSource>().Select(a => a.volume));
