@@ -205,9 +205,11 @@ public class JobTests : Play
         Run("1 Escape");
         Assert.True(Object("PauseMenu").activeSelf);
         Assert.Equal(0, Time.timeScale);
+        Assert.Equal(CursorLockMode.None, Cursor.lockState);
         Run("1", "1 Escape");
         Assert.False(Object("PauseMenu").activeSelf);
         Assert.Equal(1, Time.timeScale);
+        Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
         GameObject player = Object("Player");
         Run("1 R", "1");
         Assert.NotSame(player, Object("Player"));
@@ -215,6 +217,7 @@ public class JobTests : Play
         Run("1");
         Assert.True(Object("FinishScreen").activeSelf);
         Assert.Equal(0, Time.timeScale);
+        Assert.Equal(CursorLockMode.None, Cursor.lockState);
         Assert.Equal(Battery.currentEnergy.ToString("F0"), Get<Text>("FinishText").text);
     }
 
