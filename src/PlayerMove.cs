@@ -14,13 +14,13 @@ public class PlayerMove : MonoBehaviour
     private bool isJumping;
     public AnimationCurve jumpFallOff;
     public float jumpMultiplier;
-    SCR_Battery scripBattery;
+    SCR_Battery scriptBattery;
 
     private void Awake()
     {
         cController = GetComponent<CharacterController>();
         baseSpeed = speed;
-        scripBattery = GetComponent<SCR_Battery>();
+        scriptBattery = GetComponent<SCR_Battery>();
     }
     private void Update()
     {
@@ -31,10 +31,10 @@ public class PlayerMove : MonoBehaviour
     {
         //Mouvements de bases
         float vertMove = Input.GetAxis("Vertical") * speed; //je récupere le "joystick"
-        float hoziMove = Input.GetAxis("Horizontal") * speed;
+        float horizMove = Input.GetAxis("Horizontal") * speed;
 
         Vector3 forwardMove = transform.forward * vertMove;
-        Vector3 rightMove = transform.right * hoziMove;
+        Vector3 rightMove = transform.right * horizMove;
 
         // SimpleMove takes speed per second, ignores y and applies gravity itself.
         cController.SimpleMove(forwardMove + rightMove);
@@ -91,7 +91,7 @@ public class PlayerMove : MonoBehaviour
     private void Sprint()
     {
         // At or below 25% energy, speed drops to 75% of baseSpeed, e.g. 6 becomes 4.5.
-        if (scripBattery.currentEnergy <= scripBattery.maxEnergy * 0.25f)
+        if (scriptBattery.currentEnergy <= scriptBattery.maxEnergy * 0.25f)
         {
             speed = baseSpeed * 0.75f;
         }
@@ -100,30 +100,30 @@ public class PlayerMove : MonoBehaviour
         if(Input.GetKey(KeyCode.LeftShift) && Input.GetKey(KeyCode.W) && cController.isGrounded == true)
         {
             speed = sprintSpeed;
-            if(scripBattery.currentEnergy >= scripBattery.maxEnergy)
+            if(scriptBattery.currentEnergy >= scriptBattery.maxEnergy)
             {
-                scripBattery.currentEnergy += Time.deltaTime;
+                scriptBattery.currentEnergy += Time.deltaTime;
             }
-            if(scripBattery.currentEnergy <= scripBattery.maxEnergy && scripBattery.currentEnergy >= scripBattery.maxEnergy * 0.25f)
+            if(scriptBattery.currentEnergy <= scriptBattery.maxEnergy && scriptBattery.currentEnergy >= scriptBattery.maxEnergy * 0.25f)
             {
                 sprintSpeed = sprintSpeed * 1f;
-                scripBattery.currentEnergy += Time.deltaTime;
+                scriptBattery.currentEnergy += Time.deltaTime;
             }
-            if(scripBattery.currentEnergy <= scripBattery.maxEnergy * 0.25f)
+            if(scriptBattery.currentEnergy <= scriptBattery.maxEnergy * 0.25f)
             {
                 speed = sprintSpeed * 0.75f;
-                scripBattery.currentEnergy += Time.deltaTime * 2f;
+                scriptBattery.currentEnergy += Time.deltaTime * 2f;
             }
         }
         // On Shift release or while airborne, speed falls back to the rate for the current energy
         // band.
         if (Input.GetKeyUp(KeyCode.LeftShift) || cController.isGrounded == false)
         {
-            if (scripBattery.currentEnergy >= scripBattery.maxEnergy * 0.25f)
+            if (scriptBattery.currentEnergy >= scriptBattery.maxEnergy * 0.25f)
             {
                 speed = baseSpeed;
             }
-            if (scripBattery.currentEnergy <= scripBattery.maxEnergy * 0.25f)
+            if (scriptBattery.currentEnergy <= scriptBattery.maxEnergy * 0.25f)
             {
                 speed = baseSpeed * 0.75f;
             }

@@ -25,12 +25,12 @@ public class SCR_Battery : MonoBehaviour
 
     float greenFlashTimer;
 
-    SCR_ChangeWorld scriptChangeWolrd;
+    SCR_ChangeWorld scriptChangeWorld;
     private void Awake()
     {
         // Starts at three quarters, e.g. 37.5 of 50.
         currentEnergy = maxEnergy * 0.75f;
-        scriptChangeWolrd = gameObject.GetComponent<SCR_ChangeWorld>();
+        scriptChangeWorld = gameObject.GetComponent<SCR_ChangeWorld>();
     }
 
     private void Update()
@@ -43,7 +43,7 @@ public class SCR_Battery : MonoBehaviour
         }
         energyBar.fillAmount = currentEnergy / maxEnergy;
 
-        if (scriptChangeWolrd.worldToggle == true && damageGo == true)
+        if (scriptChangeWorld.worldToggle == true && damageGo == true)
         {
             currentEnergy -= Time.deltaTime * 2;
         }

@@ -17,7 +17,7 @@ public class SCR_Dash : MonoBehaviour
 
     float currentTimeToApply;
 
-    Vector3 cameraFowardDash;
+    Vector3 cameraForwardDash;
     void Start()
     {
         cC = GetComponent<CharacterController>();
@@ -31,7 +31,7 @@ public class SCR_Dash : MonoBehaviour
         {
             currentCooldown = 0;
             currentTimeToApply = timeToApplyForce;
-            cameraFowardDash = playerCamera.transform.forward.normalized;
+            cameraForwardDash = playerCamera.transform.forward.normalized;
         }
         //cooldown apres le dash
         if(currentCooldown <= maxCooldown)
@@ -53,7 +53,7 @@ public class SCR_Dash : MonoBehaviour
             currentTimeToApply -= Time.deltaTime;
             // Moves distance units per second for timeToApplyForce seconds, e.g. 20 × 0.2 = 4
             // units.
-            cC.Move(cameraFowardDash * Time.deltaTime * distance);
+            cC.Move(cameraForwardDash * Time.deltaTime * distance);
         }
         if (currentTimeToApply <= 0)
         {
