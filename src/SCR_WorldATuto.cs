@@ -11,8 +11,8 @@ public class SCR_WorldATuto : MonoBehaviour
 
     public bool active = true;
     public Material worldA;
-    private Shader shader1;
-    private Shader shader2;
+    private Shader standardShader;
+    private Shader glowShader;
 
     private Renderer goRenderer;
     private Collider b_Collider;
@@ -27,8 +27,8 @@ public class SCR_WorldATuto : MonoBehaviour
         b_Collider = GetComponent<Collider>();
         originValues = gameObject.transform.localScale;
 
-        shader1 = Shader.Find("Standard");
-        shader2 = Shader.Find("Glow");
+        standardShader = Shader.Find("Standard");
+        glowShader = Shader.Find("Glow");
     }
 
 
@@ -40,14 +40,14 @@ public class SCR_WorldATuto : MonoBehaviour
         {
             b_Collider.enabled = true;
             goRenderer.material.color = (new Color(1, 1, 1, 1));
-            goRenderer.material.shader = shader2;
+            goRenderer.material.shader = glowShader;
         }
 
         if (scriptChangeWorld.worldToggle == true && active)
         {
             b_Collider.enabled = false;
             goRenderer.material.color = new Color(1, 1, 1, 0.39f);
-            goRenderer.material.shader = shader1;
+            goRenderer.material.shader = standardShader;
         }
     }
 }
