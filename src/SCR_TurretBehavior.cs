@@ -30,7 +30,7 @@ public class SCR_TurretBehavior : MonoBehaviour
         if (Time.time > nextFire)
         {
             nextFire = Time.time + fireRate;
-            GameObject bul = Instantiate(bullet, bulletSpawn.position, bulletSpawn.transform.rotation) as GameObject;
+            Instantiate(bullet, bulletSpawn.position, bulletSpawn.transform.rotation);
         }
     }
 }

@@ -32,7 +32,7 @@ public class SCR_TurretManager : MonoBehaviour
         if (scriptChangeWorld.worldToggle == false && playerIn == true)
         {
             turretWorldA.SetActive(true);
-            turretWorldB.SetActive(false); ;
+            turretWorldB.SetActive(false);
         }
         // In world B playerIn is cleared, so going back to world A needs another OnTriggerStay
         // before turret A returns.
@@ -59,7 +59,7 @@ public class SCR_TurretManager : MonoBehaviour
                 if (Time.time > nextFire)
                 {
                     nextFire = Time.time + fireRate;
-                    GameObject bul = Instantiate(bullet, bulletSpawn.position, bulletSpawn.transform.rotation) as GameObject;
+                    Instantiate(bullet, bulletSpawn.position, bulletSpawn.transform.rotation);
                 }
             }
         }
