@@ -169,7 +169,7 @@ public class PlayerController : MonoBehaviour
         movement = (_LastVertical * transform.forward) + (_LastHorizontal * transform.right);
         // Normalizing keeps diagonals from being faster.
         movement = movement.normalized * (speed * _CurrentSpeed * Time.deltaTime); //je déplace le joueur de tel manière en donnant le "mouvement", avec la vitesse multiplié par (et bien) -
-        //la vitesse actuelle calculer dans "_CuttentSpeed"
+        //la vitesse actuelle calculer dans "_CurrentSpeed"
         rb.MovePosition(rb.position + movement);
         // Braking applies only with no left/right input, scaling x and z velocity by 0.9 each
         // step.
